@@ -18,11 +18,11 @@ public static class Example
 		var player = new GameObject { name = "Player" };
 		var manager = player.AddComponent<WeaponManager>();
 		player.AddComponent<WeaponsBasicUI>();
-		manager.weapons = new[]
-		{
+		manager.weapons =
+		[
 			new WeaponClass { caption = "Pistol", weaponScript = Weapon("Pistol") },
 			new WeaponClass { caption = "Rifle", weaponScript = Weapon("Rifle"), secondaryWeaponScript = new GameObject { name = "Launcher" }.AddComponent<WeaponGeneric>() }
-		};
+		];
 		Call("Start");
 		return manager;
 	}
@@ -47,7 +47,6 @@ public static class Example
 		return weapon.AddComponent<WeaponGeneric>();
 	}
 
-	// Calls a method by name on every script, logging what it throws.
 	private static void Call(string method)
 	{
 		foreach (var script in MonoBehaviour.scripts)

@@ -34,9 +34,7 @@ public class WeaponGeneric : MonoBehaviour
 	public virtual void Update()
 	{
 		if (weaponStatus == WeaponStatus.reload && Time.time >= readyTime)
-		{
 			weaponStatus = WeaponStatus.idle;
-		}
 	}
 
 	public virtual IEnumerator Fire()

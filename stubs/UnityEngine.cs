@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: it writes out what a player would see and hear.
+// A stand-in for the Unity engine: writes out what a player would see and hear.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,7 +48,6 @@ public class Component : Object
 
 public class MonoBehaviour : Component
 {
-	// All scripts, and coroutines waiting for the next frame.
 	public static List<MonoBehaviour> scripts = new();
 	public static List<IEnumerator> routines = new();
 
@@ -89,10 +88,7 @@ public class AudioSource : Component
 	public AudioClip clip;
 	private float endTime;
 
-	public bool isPlaying
-	{
-		get { return Time.time < endTime; }
-	}
+	public bool isPlaying => Time.time < endTime;
 
 	public void Play()
 	{
@@ -116,7 +112,6 @@ public record struct Rect(float x, float y, float width, float height);
 public static class GUI
 {
 	public static GUISkin skin;
-	// The control held down in this frame.
 	public static string pointer;
 
 	public static bool Button(Rect position, string text)

@@ -16,7 +16,7 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void FireKeepsTheDelayAndStopsWhenEmpty()
+	public void FireKeepsDelayAndStopsWhenEmpty()
 	{
 		var ammo = manager.weapons[0].weaponScript.ammo;
 		Assert.Contains("Pistol fire", Frames("Fire", 10));
@@ -26,7 +26,7 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void ReloadRefillsOnceForItsReloadTime()
+	public void ReloadRefillsForReloadTime()
 	{
 		var pistol = manager.weapons[0].weaponScript;
 		Frames("Fire", 2);
@@ -37,7 +37,7 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void RifleButtonSwitchesAndSecondFireShootsLauncher()
+	public void RifleButtonSwitchesAndFiresLauncher()
 	{
 		var rifle = manager.weapons[1];
 		Frames("2: Rifle");
@@ -46,7 +46,7 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void DisabledWeaponStaysAndEmptyWeaponHasNoButton()
+	public void DisabledOrEmptyWeaponStays()
 	{
 		manager.weapons[1].enabled = false;
 		manager.weapons[0].weaponScript.ammo = new() { magazine = 0, spare = 0 };
@@ -57,7 +57,8 @@ public class WeaponTests
 	[Fact]
 	public void NoWeaponsIsLogged()
 	{
-		manager.weapons = new WeaponClass[0];
+		manager.weapons = [];
 		Assert.Contains("There are no weapons attached to WeaponManager. Please check object: Player", Frames(""));
 	}
+
 }
