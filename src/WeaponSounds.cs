@@ -35,7 +35,7 @@ public class WeaponSounds : MonoBehaviour
 						GetComponent<AudioSource>().clip = idleSound;
 						GetComponent<AudioSource>().Play();
 					}
-					else if (forceIdle)
+					else if (forceIdle && GetComponent<AudioSource>().clip != idleSound)
 					{
 						GetComponent<AudioSource>().Stop();
 					}

@@ -61,4 +61,12 @@ public class WeaponTests
 		Assert.Contains("There are no weapons attached to WeaponManager. Please check object: Player", Frames(""));
 	}
 
+	[Fact]
+	public void ForceIdleCutsOnlyOtherClips()
+	{
+		manager.weapons[0].weaponScript.GetComponent<WeaponSounds>().forceIdle = true;
+		Frames("Fire");
+		var sounds = Frames("", 5);
+		Assert.Equal((3, 2), (sounds.Split("Pistol idle").Length, sounds.Split("Pistol stops").Length));
+	}
 }
