@@ -17,7 +17,8 @@ public class WeaponsBasicUI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		currentWeapon = weaponManager.weapons[weaponManager.activeWeapon];
+		if (weaponManager.weapons.Length > 0)
+			currentWeapon = weaponManager.weapons[weaponManager.activeWeapon];
 	}
 
 	public virtual void OnGUI()
